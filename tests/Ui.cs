@@ -87,11 +87,11 @@ static class Ui
         Press(dialog, "OK");
     }
 
-    /// <summary>Keeps the UI thread working until done holds, for at most five seconds.</summary>
-    public static bool Wait(Func<bool> done)
+    /// <summary>Keeps the UI thread working until done holds, for at most the time given.</summary>
+    public static bool Wait(Func<bool> done, int milliseconds = 5000)
     {
         var clock = Stopwatch.StartNew();
-        while (!done() && clock.ElapsedMilliseconds < 5000)
+        while (!done() && clock.ElapsedMilliseconds < milliseconds)
         {
             Application.DoEvents();
             Thread.Sleep(20);
