@@ -35,6 +35,15 @@ public class DeviceTests
         Ui.Press(dialog, "Open");
     }
 
+    /// <summary>Types the line into the command box and presses Enter; gives the box.</summary>
+    static TextBox Enter(Form1 form, string line)
+    {
+        var box = Ui.Field<TextBox>(form, "txtUserCommand");
+        box.Text = line;
+        Ui.Call(form, "txtUserCommand_KeyPress", box, new KeyPressEventArgs('\r'));
+        return box;
+    }
+
     static string Script(params string[] lines)
     {
         string file = Path.GetTempFileName();
@@ -67,10 +76,7 @@ public class DeviceTests
     public void EnterSendsTheLineAndTheAnswerShows()
     {
         var form = Ui.Start();
-        var box = Ui.Field<TextBox>(form, "txtUserCommand");
-        box.Text = "VER";
-        Ui.Call(form, "txtUserCommand_KeyPress", box, new KeyPressEventArgs('\r'));
-        Assert.Equal("", box.Text);
+        Assert.Equal("", Enter(form, "VER").Text);
         Assert.True(Shows(form, "VER", "OK VER"));
         Ui.Close(form);
     }
@@ -132,14 +138,12 @@ public class DeviceTests
     [Fact]
     public void LogHoldsSentAndReceivedLines()
     {
-        string log = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop), "TERMINAL.LOG");
+        string log = Ui.Log;
         File.Delete(log);
         var form = Ui.Start();
         var logItem = Ui.Field<ToolStripMenuItem>(form, "startLogToolStripMenuItem");
         logItem.PerformClick();
-        var box = Ui.Field<TextBox>(form, "txtUserCommand");
-        box.Text = "LOGGED";
-        Ui.Call(form, "txtUserCommand_KeyPress", box, new KeyPressEventArgs('\r'));
+        Enter(form, "LOGGED");
         Assert.True(Shows(form, "OK LOGGED"));
         logItem.PerformClick();
         Assert.Equal(new[] { "LOGGED", "OK LOGGED" }, File.ReadAllLines(log));

@@ -123,7 +123,7 @@ public class FormTests
     [Fact]
     public void LogAppendsShownLinesToTerminalLogOnDesktop()
     {
-        string log = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop), "TERMINAL.LOG");
+        string log = Ui.Log;
         File.WriteAllText(log, "earlier\n");
         var form = Ui.Start();
         var logItem = Ui.Field<ToolStripMenuItem>(form, "startLogToolStripMenuItem");

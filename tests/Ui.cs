@@ -20,6 +20,9 @@ static class Ui
         get { return (ApplicationSettingsBase)typeof(Form1).Assembly.GetType("MideTec.Properties.Settings").GetProperty("Default").GetValue(null); }
     }
 
+    /// <summary>Where StartLog writes: TERMINAL.LOG on the Desktop.</summary>
+    public static readonly string Log = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop), "TERMINAL.LOG");
+
     /// <summary>Settings as after a first start with nothing saved, on the given port.</summary>
     public static void Fresh(string port)
     {
