@@ -10,6 +10,11 @@ namespace COMMS
     public static class Comms
     {
         static SerialPort serialPort;
+        /// <summary>
+        /// Held while rx reads, so that close waits for it: under Mono a read still waiting when
+        /// the port closes would go on to read whatever file is opened next under its handle.
+        /// </summary>
+        static readonly object reading = new object();
 
         public static bool open(string port, string baudrate)
         {
@@ -32,12 +37,11 @@ namespace COMMS
         {
             SerialPort sp = serialPort;
             if (sp == null) return;
-            sp.Close();
-            if (dispose)
-            {
-                sp.Dispose();
-                serialPort = null;
-            }
+            // Taken out of use first, so that the receive loop stops reading and close waits for
+            // one read at most.
+            if (dispose) serialPort = null;
+            lock (reading) sp.Close();
+            if (dispose) sp.Dispose();
         }
 
         public static bool IsOpen()
@@ -60,7 +64,7 @@ namespace COMMS
             SerialPort sp = serialPort;
             try
             {
-                return sp.ReadLine().TrimEnd('\r');
+                lock (reading) return sp.ReadLine().TrimEnd('\r');
             }
             catch (Exception)
             {

@@ -296,9 +296,9 @@ namespace MideTec
                 {
                     logfile = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop) + "\\TERMINAL.LOG";
                     // The file is opened for append, so earlier sessions in TERMINAL.LOG are kept.
+                    streamWrite = new StreamWriter(logfile, true);
                     logging = true;
                     startLogToolStripMenuItem.Text = "Stop Log";
-                    streamWrite = new StreamWriter(logfile, true);
                 }
                 catch (Exception x)
                 {
@@ -387,8 +387,9 @@ namespace MideTec
                     myGroups.RemoveAt(tgt);
                 }
                 // After a delete no group is active, so right-clicking the panel does nothing
-                // until a group is selected.
+                // until a group is selected, and the next start shows the first group.
                 activeGrp = null;
+                Properties.Settings.Default.ACTGRP = "";
             }
         }
 
@@ -544,6 +545,9 @@ namespace MideTec
             // The port is released before settings are written.
             COMMS.Comms.close(true);
 
+            // A running log is stopped, so that its buffered lines are written and the file closed.
+            if (logging) startLogToolStripMenuItem_Click(sender, e);
+
             Properties.Settings.Default.Save();
         }
 
@@ -600,7 +604,9 @@ namespace MideTec
                         sr.Close();
                     }
                 }
-                catch (Exception x)
+                // The abort that ends this background thread when the program exits is not an
+                // error to show.
+                catch (Exception x) when (!(x is ThreadAbortException))
                 {
                     MessageBox.Show(x.Message);
                 }
@@ -619,8 +625,10 @@ namespace MideTec
                 if (result == System.Windows.Forms.DialogResult.OK)
                 {
                     // The script runs on its own thread so the UI stays responsive during the
-                    // delays. Output still goes through SetText.
+                    // delays. Output still goes through SetText. As a background thread it ends
+                    // with the program, even in repeat mode.
                     Thread macroRun = new Thread(() => macroRunHandler(dialog.FileName ));
+                    macroRun.IsBackground = true;
                     macroRun.Start ();
                 }
             }

@@ -167,5 +167,20 @@ public class DeviceTests
         Assert.True(COMMS.Comms.open(Device, "9600"));
         Assert.Equal("", COMMS.Comms.rx());
         COMMS.Comms.close(true);
+
+        // An answer still on its way as the port closes is not read from the file opened next.
+        string file = Script("kept");
+        Assert.True(COMMS.Comms.open(Device, "9600"));
+        waiting = new Thread(() => COMMS.Comms.rx());
+        waiting.Start();
+        Thread.Sleep(100);
+        COMMS.Comms.tx("LATE");
+        COMMS.Comms.close(true);
+        using (var reader = new StreamReader(file))
+        {
+            Thread.Sleep(200);
+            Assert.Equal("kept", reader.ReadLine());
+        }
+        waiting.Join();
     }
 }

@@ -88,6 +88,14 @@ public class FormTests
         Assert.Equal(new[] { "Default" }, MenuNames(form, "deleteToolStripMenuItem"));
         Assert.Null(Group(form, "Work"));
         Assert.Null(Ui.Field<string>(form, "activeGrp"));
+
+        Ui.Answering(d => TypeOrOK(d, "Spare"), () => Ui.Call(form, "newToolStripMenuItem_Click", null, null));
+        Ui.Answering(d => Ui.Press(d, "OK"), Ui.Field<ToolStripMenuItem>(form, "deleteToolStripMenuItem").DropDownItems[1].PerformClick);
+        Ui.Close(form);
+        Ui.Settings.Reload();
+        form = Ui.Start();
+        Assert.Equal("Default", Ui.Field<string>(form, "activeGrp"));
+        Assert.Equal(new[] { "Date" }, PanelButtons(form));
         Ui.Close(form);
     }
 
@@ -127,6 +135,13 @@ public class FormTests
         File.WriteAllText(log, "earlier\n");
         var form = Ui.Start();
         var logItem = Ui.Field<ToolStripMenuItem>(form, "startLogToolStripMenuItem");
+        using (File.Open(log, FileMode.Open, FileAccess.Read, FileShare.None))
+        {
+            Ui.Answering(d => Ui.Press(d, "OK"), logItem.PerformClick);
+        }
+        Assert.Equal("StartLog", logItem.Text);
+        form.SetText("unlogged");
+
         logItem.PerformClick();
         Assert.Equal("Stop Log", logItem.Text);
         form.SetText("first");
@@ -134,7 +149,11 @@ public class FormTests
         logItem.PerformClick();
         Assert.Equal("Start Log", logItem.Text);
         Assert.Equal(new[] { "earlier", "first", "second" }, File.ReadAllLines(log));
+
+        logItem.PerformClick();
+        form.SetText("third");
         Ui.Close(form);
+        Assert.Equal(new[] { "earlier", "first", "second", "third" }, File.ReadAllLines(log));
     }
 
     [Fact]
