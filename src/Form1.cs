@@ -204,7 +204,7 @@ namespace MideTec
         {
             // Enter sends the whole line. Marking the key handled keeps the Enter character out of
             // the text box.
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 e.Handled = true;
                 COMMS.Comms.tx(txtUserCommand.Text);
