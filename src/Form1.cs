@@ -517,10 +517,9 @@ namespace MideTec
             /* save button groups */
             foreach (ButtonGroup bg in myGroups)
             {
-                List<string> tmpList = new List<string>();
                 // The group name is put in front of the button list so that Form1_Load can split
                 // it back off as element 0.
-                tmpList = bg.Buttons;
+                List<string> tmpList = bg.Buttons;
                 tmpList.Insert(0, bg.Name);
                 string[] strArr = tmpList.ToArray();
                 all.Add(string.Join("\n", strArr));
@@ -590,8 +589,7 @@ namespace MideTec
             {
                 try
                 {
-                    StreamReader sr;
-                    using (sr = new StreamReader(filename))
+                    using (StreamReader sr = new StreamReader(filename))
                     {
                         string cmd;
                         while ((cmd = sr.ReadLine()) != null)
